@@ -68,9 +68,7 @@ namespace Launcher {
 			}
 			else 
 			{
-				// Always called with an empty string, which is not a key in the table, so it
-				// returns false and the UI culture stays unchanged.
-				SetUICulture("");
+				SetUICulture(language);
 			}
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
