@@ -326,7 +326,6 @@ namespace Launcher
 			buttonPlay_.TabIndex = 1;
 			buttonPlay_.Text = "Play";
 			buttonPlay_.UseVisualStyleBackColor = false;
-			buttonPlay_.Visible = false;
 			buttonPlay_.Click += new System.EventHandler(playButton__Click);
 			// 
 			// buttonOption_
