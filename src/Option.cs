@@ -110,7 +110,6 @@ namespace Launcher
 		{
 			if (captured_)
 				return;
-			GetEditting()?.SetState(KeyConfInfo.Status.kWait);
 			((KeyConfInfo)((Button)sender).Tag).SetState(KeyConfInfo.Status.kEditting);
 			UpdateKeys();
 		}
