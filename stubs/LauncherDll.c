@@ -9,7 +9,6 @@
 #include <stdlib.h>
 #include <string.h>
 #include <sys/stat.h>
-#include <sys/wait.h>
 #include <unistd.h>
 
 #define HW_TRUE 1
@@ -62,7 +61,7 @@ static const char *display_modes(void)
 
 unsigned HW_EnumDisplayMode(unsigned adapter, const char *format, char *buffer, unsigned size)
 {
-	unsigned width, height, hz, length = 0;
+	unsigned width, height, hz, length;
 	const char *modes = display_modes();
 	char item[64];
 	if (copy(buffer, size, "{\"DisplayMode\":[") < 0) return 0;
