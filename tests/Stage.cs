@@ -63,11 +63,11 @@ namespace Launcher.Tests
 
 		static Process StartServer()
 		{
-			ProcessStartInfo start = new ProcessStartInfo("sh", "-c 'exec python3 server.py 2>/dev/null'") { UseShellExecute = false, WorkingDirectory = Stubs };
+			// The shell stops the server once the test host ends and closes the shell's input.
+			ProcessStartInfo start = new ProcessStartInfo("sh", "-c 'python3 server.py 2>/dev/null & read x; kill $!'") { UseShellExecute = false, RedirectStandardInput = true, WorkingDirectory = Stubs };
 			start.EnvironmentVariables["GAME_SERVER_PORT"] = ServerPort;
 			start.EnvironmentVariables["GAME_SERVER_ACCOUNTS"] = Accounts;
 			Process process = Process.Start(start);
-			AppDomain.CurrentDomain.ProcessExit += (sender, e) => process.Kill();
 			for (int i = 0; i < 100; ++i)
 			{
 				try { new TcpClient("127.0.0.1", int.Parse(ServerPort)).Close(); break; }
