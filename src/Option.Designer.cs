@@ -179,7 +179,7 @@ namespace Launcher
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.FromArgb(37, 37, 37);
-            this.ClientSize = new System.Drawing.Size(1060, 460);
+            this.ClientSize = new System.Drawing.Size(1210, 460);
             this.Controls.Add(this.buttonCancel_);
             this.Controls.Add(this.buttonOk_);
             this.Controls.Add(this.checkBoxGamePadInfo_);

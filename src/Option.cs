@@ -50,9 +50,9 @@ namespace Launcher
 				string caption;
 				if (!actionCaptions_.TryGetValue(action, out caption))
 					continue;
-				Point location = new Point(490 + keyConfInfos_.Count / 11 * 190, 14 + keyConfInfos_.Count % 11 * 27);
-				Controls.Add(new Label() { Text = caption, Location = location, Size = new Size(110, 20) });
-				Button button = new Button() { Location = location + new Size(112, -3), Size = new Size(70, 23), FlatStyle = FlatStyle.Flat, BackColor = BackColor };
+				Point location = new Point(490 + keyConfInfos_.Count / 11 * 240, 14 + keyConfInfos_.Count % 11 * 27);
+				Controls.Add(new Label() { Text = caption, Location = location, Size = new Size(140, 20) });
+				Button button = new Button() { Location = location + new Size(142, -3), Size = new Size(90, 23), FlatStyle = FlatStyle.Flat, BackColor = BackColor };
 				button.FlatAppearance.BorderColor = ForeColor;
 				button.Click += keyButton__Click;
 				button.MouseDown += keyButton__MouseDown;
