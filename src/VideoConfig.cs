@@ -168,22 +168,21 @@ namespace Launcher
 			if( displayModeList_.displayMode_ != null ) {
 				// 60hzのResolutionリストを作成する
 				DisplayMode[] array60 = EnumResolution60( displayModeList_.displayMode_ );
-				// Null only when no mode has the base rate. If base-rate modes exist but all fall
-				// outside the size range, the empty array is kept and the other rates are not
-				// tried.
-				if (array60 != null) {
+				// Null when no mode has the base rate, and empty when none of them fits the size
+				// range; either way the other rates are tried.
+				if ((array60 != null) && (array60.Length > 0)) {
 					displayModeList_.displayMode_ = array60;
 				}
 				else {
 					// 60Hzより大きくて、最も60Hzに近いResolutionリストを作成する
 					DisplayMode[] arrayOver60 = EnumResolutionOver60( displayModeList_.displayMode_ );
-					if (arrayOver60 != null) {
+					if ((arrayOver60 != null) && (arrayOver60.Length > 0)) {
 						displayModeList_.displayMode_ = arrayOver60;
 					}
 					// 60Hzより小さくて、最も60Hzに近いResolutionリストを作成する
 					else {
-						// Can leave the list null, which makes SetResolution return early with an
-						// empty box.
+						// Can leave the list null or empty, which makes SetResolution return early
+						// with an empty box.
 						displayModeList_.displayMode_ = EnumResolutionUnder60( displayModeList_.displayMode_ );
 					}
 				}
@@ -228,7 +227,7 @@ namespace Launcher
 			videoResolutionBox_.Items.Clear();
 
 			// ディスプレイモードマネージャ確認
-			if( ( displayModeList_ == null ) || ( displayModeList_.displayMode_ == null ) )
+			if( ( displayModeList_ == null ) || ( displayModeList_.displayMode_ == null ) || ( displayModeList_.displayMode_.Length == 0 ) )
 			{
 				return false;
 			}
@@ -293,8 +292,7 @@ namespace Launcher
 			// 解像度変更(一致しないのでインデックス0にする)
 			if( isFind == false )
 			{
-				// Setting index 0 on an empty box throws ArgumentOutOfRangeException, so this
-				// needs at least one mode in the list.
+				// The check above leaves at least one mode in the box.
 				videoResolutionBox_.SelectedIndex = 0;
 			}
 			// The result is false on every path and carries no meaning.
