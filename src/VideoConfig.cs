@@ -86,10 +86,14 @@ namespace Launcher
 			int BaseHz = int.Parse(global::Launcher.Properties.Resources.kDisplayDefaultRefreshRate);
 			int nearHz = Int32.MaxValue;
 			foreach (DisplayMode displayMode in sourceDisplayMode) {
-				// Keeps the smallest rate above the base rate; nearHz starts at Int32.MaxValue so
-				// the first such rate always wins. Example: base 60 with modes at 59, 75 and 144
-				// Hz gives 75.
-				if ((BaseHz < displayMode.hz_) && (displayMode.hz_ < nearHz) ) {
+				// Keeps the smallest rate above the base rate that has a mode within the size bounds;
+				// nearHz starts at Int32.MaxValue so the first such rate always wins. Example: base 60
+				// with modes at 59, 75 and 144 Hz gives 75.
+				if ((BaseHz < displayMode.hz_) && (displayMode.hz_ < nearHz) &&
+						( int.Parse(global::Launcher.Properties.Resources.kResolutionLowerWidth) <= displayMode.width_ ) &&
+						( int.Parse(global::Launcher.Properties.Resources.kResolutionUpperWidth) >= displayMode.width_ ) &&
+						( int.Parse(global::Launcher.Properties.Resources.kResolutionLowerHeight) <= displayMode.height_ ) &&
+						( int.Parse(global::Launcher.Properties.Resources.kResolutionUpperHeight) >= displayMode.height_ ) ) {
 					nearHz = displayMode.hz_;
 					isHzOver60 = true;
 				}
@@ -121,9 +125,13 @@ namespace Launcher
 			int BaseHz = int.Parse(global::Launcher.Properties.Resources.kDisplayDefaultRefreshRate);
 			int nearHz = Int32.MinValue;
 			foreach (DisplayMode displayMode in sourceDisplayMode) {
-				// Keeps the largest rate below the base rate, starting from Int32.MinValue.
-				// Example: base 60 with modes at 50 and 59 Hz gives 59.
-				if ((nearHz < displayMode.hz_) && (displayMode.hz_ < BaseHz)) {
+				// Keeps the largest rate below the base rate that has a mode within the size bounds,
+				// starting from Int32.MinValue. Example: base 60 with modes at 50 and 59 Hz gives 59.
+				if ((nearHz < displayMode.hz_) && (displayMode.hz_ < BaseHz) &&
+						( int.Parse(global::Launcher.Properties.Resources.kResolutionLowerWidth) <= displayMode.width_ ) &&
+						( int.Parse(global::Launcher.Properties.Resources.kResolutionUpperWidth) >= displayMode.width_ ) &&
+						( int.Parse(global::Launcher.Properties.Resources.kResolutionLowerHeight) <= displayMode.height_ ) &&
+						( int.Parse(global::Launcher.Properties.Resources.kResolutionUpperHeight) >= displayMode.height_ ) ) {
 					nearHz = displayMode.hz_;
 					isHzUnder60 = true;
 				}
@@ -176,13 +184,13 @@ namespace Launcher
 				else {
 					// 60Hzより大きくて、最も60Hzに近いResolutionリストを作成する
 					DisplayMode[] arrayOver60 = EnumResolutionOver60( displayModeList_.displayMode_ );
-					if ((arrayOver60 != null) && (arrayOver60.Length > 0)) {
+					if (arrayOver60 != null) {
 						displayModeList_.displayMode_ = arrayOver60;
 					}
 					// 60Hzより小さくて、最も60Hzに近いResolutionリストを作成する
 					else {
-						// Can leave the list null or empty, which makes SetResolution return early
-						// with an empty box.
+						// Can leave the list null, which makes SetResolution return early with an
+						// empty box.
 						displayModeList_.displayMode_ = EnumResolutionUnder60( displayModeList_.displayMode_ );
 					}
 				}

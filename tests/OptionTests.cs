@@ -85,7 +85,8 @@ namespace Launcher.Tests
 		[InlineData("1920x1080@60,1280x720@75,640x480@60,1024x768@60", "1920 x 1080 (60Hz)|1024 x 768 (60Hz)")]
 		[InlineData("1920x1080@144,1280x720@75,1024x768@50,1024x768@75", "1280 x 720 (75Hz)|1024 x 768 (75Hz)")]
 		[InlineData("1920x1080@50,1280x720@30,1024x768@59", "1024 x 768 (59Hz)")]
-		[InlineData("640x480@60,640x480@75,1024x768@50", "1024 x 768 (50Hz)")]
+		[InlineData("640x480@60,640x480@75,1280x720@144", "1280 x 720 (144Hz)")]
+		[InlineData("640x480@60,640x480@75,640x480@59,1024x768@50", "1024 x 768 (50Hz)")]
 		[InlineData("640x480@50", "")]
 		public void EnumResolution_KeepsSixtyHertzElseNearestAboveElseBelow(string modes, string expected)
 		{
