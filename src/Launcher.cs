@@ -189,7 +189,7 @@ namespace Launcher
 		/// <summary>
 		/// ゲームサーバー上でユーザーが存在するかどうかのチェック
 		/// </summary>
-		public bool CheckUesrOnGameServer(LaunchApplicationDelegate launch)
+		public bool CheckUserOnGameServer(LaunchApplicationDelegate launch)
 		{
 			// Each branch may overwrite steamAuthTicket_ and polluxUserID_, and LaunchApplication
 			// sends whatever they hold.
@@ -266,7 +266,7 @@ namespace Launcher
 			
 			// Options are saved before the server check, because the kChangeXUID branch may delete
 			// the user data folder.
-			CheckUesrOnGameServer(LaunchApplication);
+			CheckUserOnGameServer(LaunchApplication);
 		}
 		
 		private void exitButton__Click(object sender, EventArgs e)

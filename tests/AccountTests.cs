@@ -21,7 +21,7 @@ namespace Launcher.Tests
 			using (Launcher launcher = new Launcher())
 			{
 				PolluxUserID launchedWith = null;
-				Assert.True(launcher.CheckUesrOnGameServer(() => launchedWith = Field<PolluxUserID>(launcher, "polluxUserID_")));
+				Assert.True(launcher.CheckUserOnGameServer(() => launchedWith = Field<PolluxUserID>(launcher, "polluxUserID_")));
 				Assert.Equal(SteamID + "_3", launchedWith.ToString());
 			}
 		}
