@@ -149,7 +149,7 @@ namespace Launcher
 				// byte arrays.
 				if (LauncherDll.IsSucceeded(LauncherDll.HW_GetSystemInformation(pointer, (uint)Marshal.SizeOf(systemInformation))))
 				{
-					systemInformation = (LauncherDll.HW_SystemInformation)System.Runtime.InteropServices.Marshal.PtrToStructure(pointer, typeof(LauncherDll.HW_SystemInformation));
+					systemInformation = (LauncherDll.HW_SystemInformation)Marshal.PtrToStructure(pointer, typeof(LauncherDll.HW_SystemInformation));
 				}
 			}
 			finally
@@ -292,7 +292,7 @@ namespace Launcher
                 // The native decode works in place, so the caller's dataIn array is overwritten
                 // and the plain bytes are sliced out of it. With an offset of 16 and a size of
                 // 100, bytes 16 through 115 are copied.
-                Array.Copy(dataIn, (long)dataOutOffset, dataOut, 0L, (long)dataOutSize);
+                Array.Copy(dataIn, dataOutOffset, dataOut, 0, dataOutSize);
 			}
 
 			return dataOut;
@@ -326,18 +326,18 @@ namespace Launcher
 
 		public static bool EnumDisplayMode(ref DisplayModeList buffer)
 		{
-			StringBuilder buffer1 = new StringBuilder(5120);
+			StringBuilder builder = new StringBuilder(5120);
 
 			// Only adapter 0 is listed, using the backbuffer format from the resources. A zero
 			// result means failure and leaves buffer unchanged.
-			if ((int)LauncherDll.HW_EnumDisplayMode(0U, global::Launcher.Properties.Resources.kBackbufferFormat, buffer1, (uint)buffer1.Capacity) == LauncherDll.HW_FALSE)
+			if (LauncherDll.HW_EnumDisplayMode(0U, global::Launcher.Properties.Resources.kBackbufferFormat, builder, (uint)builder.Capacity) == LauncherDll.HW_FALSE)
 				return false;
 
 			// The native call writes JSON text, which is read here as UTF-8 into a
 			// DisplayModeList. Malformed JSON makes ReadObject throw rather than return false.
-			Stream stream1 = (Stream)new MemoryStream(Encoding.UTF8.GetBytes(buffer1.ToString()));
+			Stream stream = new MemoryStream(Encoding.UTF8.GetBytes(builder.ToString()));
 			DataContractJsonSerializer contractJsonSerializer = new DataContractJsonSerializer(typeof(DisplayModeList));
-			buffer = (DisplayModeList)contractJsonSerializer.ReadObject(stream1);
+			buffer = (DisplayModeList)contractJsonSerializer.ReadObject(stream);
 
 			return true;
 		}
@@ -408,28 +408,28 @@ namespace Launcher
                 
         public static bool SteamAPI_GetUserDataFolder(out string buffer)
         {
-            StringBuilder buffer1 = new StringBuilder(5120);
+            StringBuilder builder = new StringBuilder(5120);
 
             // Same negative-only failure test as for the persona name.
-            if (LauncherDll.HW_SteamAPI_GetUserDataFolder(buffer1, buffer1.Capacity) < 0)
+            if (LauncherDll.HW_SteamAPI_GetUserDataFolder(builder, builder.Capacity) < 0)
             {
 				buffer = "";
 				return false;
 			} 
 
-            buffer = buffer1.ToString();
+            buffer = builder.ToString();
 			return true;
 		}
                 
         public static bool SteamAPI_CatUserFilePath(ref string buffer, string fileName)
         {
-            StringBuilder buffer1 = new StringBuilder(5120);
+            StringBuilder builder = new StringBuilder(5120);
 
             // On failure the ref string keeps the value the caller passed in.
-            if (!LauncherDll.IsSucceeded(LauncherDll.HW_SteamAPI_CatUserFilePath(buffer1, buffer1.Capacity, fileName)))
+            if (!LauncherDll.IsSucceeded(LauncherDll.HW_SteamAPI_CatUserFilePath(builder, builder.Capacity, fileName)))
                 return false;
 
-            buffer = buffer1.ToString();
+            buffer = builder.ToString();
             return true;
         }
                 
@@ -464,11 +464,11 @@ namespace Launcher
         public static bool SteamAPI_GetCurrentGameLanguage(out string language)
         {
             StringBuilder stringBuilder = new StringBuilder(64);
-            int num = LauncherDll.HW_SteamAPI_GetCurrentGameLanguage(stringBuilder, (uint)stringBuilder.Capacity);
+            int result = LauncherDll.HW_SteamAPI_GetCurrentGameLanguage(stringBuilder, (uint)stringBuilder.Capacity);
 
             // Only an exact HW_SUCCESS counts as success. The 64-character buffer must hold the
             // language name.
-            if (num == LauncherDll.HW_SUCCESS)
+            if (result == LauncherDll.HW_SUCCESS)
             {
                 language = stringBuilder.ToString();
                 return true;
@@ -480,11 +480,11 @@ namespace Launcher
                 
         public static bool SteamAPI_GetAvailableGameLanguages(out string buffer)
         {
-            StringBuilder buffer1 = new StringBuilder(5120);
+            StringBuilder builder = new StringBuilder(5120);
 
-            if (LauncherDll.IsSucceeded(LauncherDll.HW_SteamAPI_GetAvailableGameLanguages(buffer1, (uint)buffer1.Capacity)))
+            if (LauncherDll.IsSucceeded(LauncherDll.HW_SteamAPI_GetAvailableGameLanguages(builder, (uint)builder.Capacity)))
             {
-                buffer = buffer1.ToString();
+                buffer = builder.ToString();
                 return true;
             }
 
