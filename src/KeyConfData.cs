@@ -3,6 +3,7 @@ using System.Security.Cryptography;
 using System.Runtime.Serialization;
 using System.Threading;
 using System.Reflection;
+using System.Windows.Forms;
 
 namespace Launcher
 {
@@ -264,37 +265,37 @@ namespace Launcher
             }            
             // Values of 256 and above are mouse buttons rather than keyboard codes, so they end up
             // in ExtendKeys through KeyConfInfo.SetVirtualKey.
-            attack_ = 256;          //クリックL
+            attack_ = (int)ExtendKeys.kMouseLButton;          //クリックL
             superAttack_ = 'F';
             skillA_ = '3';
             skillB_ = '2';
             skillY_ = '1';
-            changeSkill_ = 160;
-            changeSkillA1_ = 97;
-            changeSkillA2_ = 98;
-            changeSkillA3_ = 99;
-            changeSkillB1_ = 100;
-            changeSkillB2_ = 101;
-            changeSkillB3_ = 102;
-            changeSkillY1_ = 103;
-            changeSkillY2_ = 104;
-            changeSkillY3_ = 105;
-            guardShot_ = 512;       //クリックR
+            changeSkill_ = (int)Keys.LShiftKey;
+            changeSkillA1_ = (int)Keys.NumPad1;
+            changeSkillA2_ = (int)Keys.NumPad2;
+            changeSkillA3_ = (int)Keys.NumPad3;
+            changeSkillB1_ = (int)Keys.NumPad4;
+            changeSkillB2_ = (int)Keys.NumPad5;
+            changeSkillB3_ = (int)Keys.NumPad6;
+            changeSkillY1_ = (int)Keys.NumPad7;
+            changeSkillY2_ = (int)Keys.NumPad8;
+            changeSkillY3_ = (int)Keys.NumPad9;
+            guardShot_ = (int)ExtendKeys.kMouseRButton;       //クリックR
             spAction_ = 'E';
-            cameraReset_ = 1024;    //クリックホイール
-            gameMenu_ = 27;
+            cameraReset_ = (int)ExtendKeys.kMouseMButton;    //クリックホイール
+            gameMenu_ = (int)Keys.Escape;
             mapMenu_ = 'M';
             voiceMacro_ = 'V';
-            voiceMacroTop_ = 112;   //F1
-            voiceMacroLeft_ = 113;  //F2
-            voiceMacroRight_ = 114; //F3
-            voiceMacroBottom_ = 115;    //F4
+            voiceMacroTop_ = (int)Keys.F1;
+            voiceMacroLeft_ = (int)Keys.F2;
+            voiceMacroRight_ = (int)Keys.F3;
+            voiceMacroBottom_ = (int)Keys.F4;
             // By default this shares the left-click binding with attack_, so duplicate bindings
             // are permitted by this class.
             batteryShot_ = attack_; // クリックL
             batteryReload_ = 'R';
             batteryChange_ = 'C';
-            skillChangeMouse_ = 32;
+            skillChangeMouse_ = (int)Keys.Space;
 
             return;
         }

@@ -133,7 +133,7 @@ namespace Launcher
             // Codes 0 to 255 are stored as Keys and anything else, including negative values, as
             // ExtendKeys. The other field is always cleared so that only one of them holds a
             // binding.
-            if (0 <= vk && vk < 256)
+            if (0 <= vk && vk < (int)ExtendKeys.kEndOfKeys)
             {
                 SetKey((Keys)vk);
                 SetExtendKey(ExtendKeys.kNone);
