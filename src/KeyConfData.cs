@@ -1,8 +1,5 @@
-using System;
-using System.Security.Cryptography;
 using System.Runtime.Serialization;
 using System.Threading;
-using System.Reflection;
 using System.Windows.Forms;
 
 namespace Launcher

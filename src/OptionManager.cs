@@ -1,4 +1,3 @@
-using System.Resources;
 namespace Launcher {
 	[System.Runtime.Serialization.DataContractAttribute]
 	public class DisplayMode

@@ -1,20 +1,10 @@
 using System;
 using System.Collections.Specialized;
-using System.ComponentModel.Design;
-using System.Drawing;
 using System.Windows.Forms;
 using ExpressUtils;
 using System.Threading;
-using System.IO.Compression;
-using System.Media;
-using System.Security.Cryptography;
-using System.Security;
-using System.Security.Cryptography.X509Certificates;
 using System.Net;
 using System.Net.Security;
-using System.Runtime.Serialization.Json;
-using System.Runtime.Serialization.Formatters.Binary;
-using System.Globalization;
 namespace Launcher {
 	internal static class Program
 	{
