@@ -5,13 +5,11 @@ using System.Windows.Forms;
 namespace Launcher
 {
     /// <summary>
+    /// キーコンフィグデータ
     /// Each DataMember name is the stored key, so renaming one loses that binding in saved
     /// settings.
     /// </summary>
     [DataContract]
-    /// <summary>
-    /// キーコンフィグデータ
-    /// </summary>
     public class KeyConfData
     {
         /// <summary>
